@@ -108,9 +108,8 @@ public class GManager : MonoBehaviour {
        
 
 		 
-        // Control mode 1 only turns the steering wheel on and mode 2 only turns the accelerometer
-        // on, so a flag left on from an earlier level is not cleared here; Control_dropdown clears
-        // both each time.
+        // Each control mode sets both steering flags, as Control_dropdown does, so a flag left on
+        // from an earlier level is cleared here.
         if (MainMenu.currentcontrol == 0) { // current control mode
 
 
@@ -127,12 +126,12 @@ public class GManager : MonoBehaviour {
 
 
             RCC_Settings.instance.useSteeringWheelForSteering = true;
-            
+            RCC_Settings.instance.useAccelerometerForSteering = false;
 			control_down.value =1;
         } else if (MainMenu.currentcontrol == 2) {
 
+            RCC_Settings.instance.useSteeringWheelForSteering = false;
             RCC_Settings.instance.useAccelerometerForSteering = true;
-
 			control_down.value =2;
 
         }
@@ -463,7 +462,7 @@ public class GManager : MonoBehaviour {
             
 
 			// Lowering yMinLimit from 35 to 20 lets the camera go lower while a camera button is
-			// held; istouchonbuttonot does not restore 35.
+			// held; istouchonbuttonot restores 35.
 			camerascript.GetComponent<ob>().yMinLimit = 20f;
 
 
@@ -473,7 +472,7 @@ public class GManager : MonoBehaviour {
 
 		
 		istouch = false;
-		
+		camerascript.GetComponent<ob>().yMinLimit = 35f;
 		
 
 	}
@@ -746,7 +745,7 @@ public class GManager : MonoBehaviour {
 
     public void Control_dropdown()  // control dropdown
     {
-        // Unlike Awake, each control mode sets both steering flags, so switching modes never
+        // As in Awake, each control mode sets both steering flags, so switching modes never
         // leaves two modes on together.
         if (control_down.value == 0)
         {
