@@ -501,6 +501,7 @@ public class GManager : MonoBehaviour {
 
 		}
         else if (nam == "resume") {  // resume the game
+            CancelInvoke("pause_ads");
             Time.timeScale = 1f;
 
 
@@ -566,6 +567,7 @@ public class GManager : MonoBehaviour {
 		}
         else if (nam == "home") {  // conform home
 			
+			CancelInvoke("pause_ads");
 			Time.timeScale = 1f;
 			
 			iscomp = false;
@@ -722,8 +724,9 @@ public class GManager : MonoBehaviour {
 			levelfailpanel.SetActive(true);
 
 
-            // FCounter is static, so it keeps counting across level reloads until the app closes.
-            FCounter++;
+            // FCounter counts level 2 failures only; it is static, so it keeps counting across
+            // retries until the app closes.
+            if (MainMenu.currentlevel == 2) FCounter++;
 
             print(PlayerPrefs.GetInt("levels") + "failday");
 			// Exactly the second failure on level 2 saves levtwo as 1; the exact equality test

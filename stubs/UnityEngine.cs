@@ -50,6 +50,7 @@ namespace UnityEngine
     public class MonoBehaviour : Component
     {
         public void Invoke(string methodName, float time) { Player.Schedule(this, methodName, time); }
+        public void CancelInvoke(string methodName) { Player.Cancel(this, methodName); }
         public static void print(object message) { Console.WriteLine(message); }
     }
 
@@ -63,6 +64,7 @@ namespace UnityEngine
 
         internal static void Add(MonoBehaviour behaviour) { behaviours.Add(behaviour); }
         internal static void Schedule(MonoBehaviour target, string method, float delay) { invokes.Add((Time.time + delay, target, method)); }
+        internal static void Cancel(MonoBehaviour target, string method) { invokes.RemoveAll(c => c.target == target && c.method == method); }
         public static void Clear() { behaviours.Clear(); invokes.Clear(); sceneLoaded = -1; }
 
         public static void Begin()

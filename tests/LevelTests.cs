@@ -322,13 +322,13 @@ public class LevelTests
     }
 
     [Fact]
-    public void Level_fail_shows_its_panel_counts_and_asks_for_the_fail_ad()
+    public void Level_fail_shows_its_panel_and_asks_for_the_fail_ad_and_counts_only_on_level_2()
     {
         var gm = Load(3);
         gm.level_fail();
         Assert.True(gm.levelfailpanel.activeSelf);
         Assert.Contains("sound: panel_voice", output.ToString());
-        Assert.Equal(1, GManager.FCounter);
+        Assert.Equal(0, GManager.FCounter);
         Player.Run(0.7f);
         Assert.DoesNotContain("FailAd_Heyzapp_Admob_Unity_Applovin_Startapp", AdsManager.Instance.asked);
         Player.Run(0.2f);
