@@ -93,7 +93,7 @@ public static class Level
         gm.rimage = new Sprite { name = "reverse" };
         gm.steeringsize = Make("steeringsize");
         gm.maincamera = gm.camerascript = Make("maincamera");
-        gm.maincamera.AddComponent<ob>().target = gm.players[MainMenu.currentcar].transform;
+        gm.maincamera.AddComponent<OrbitCamera>().target = gm.players[MainMenu.currentcar].transform;
         gm.gearhandle = Make("gearhandle");
         gm.gearhandle.AddComponent<Image>().overrideSprite = gm.dimage;
         gm.nbar = Make("nbar");
@@ -114,7 +114,7 @@ public static class Level
             gm.levelfailpanel, gm.poprates, gm.buy_car_panel, gm.loading };
         var body = gm.plyrbodies[MainMenu.currentcar].GetComponent<MeshRenderer>().materials;
         var image = gm.gearhandle.GetComponent<Image>();
-        var orbit = gm.camerascript.GetComponent<ob>();
+        var orbit = gm.camerascript.GetComponent<OrbitCamera>();
         Console.WriteLine("shown: " + string.Join(" ", panels.Where(p => p.activeSelf).Select(p => p.name)));
         Console.WriteLine($"scene {Application.loadedLevel}, time scale {Time.timeScale}, time {Time.time:0.00} s");
         Console.WriteLine($"car {MainMenu.currentcar}: body {Name(body[0].color)}, slot 4 {Name(body[4].color)}, texture {body[0].mainTexture?.name ?? "none"}; " +

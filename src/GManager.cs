@@ -80,7 +80,7 @@ public class GManager : MonoBehaviour {
 
         // Raises the orbit camera's lowest vertical angle to 35 for normal driving;
         // istouchonbutton lowers it to 20 while the camera buttons are held.
-        camerascript.GetComponent<ob>().yMinLimit = 35f;
+        camerascript.GetComponent<OrbitCamera>().yMinLimit = 35f;
 
      
 
@@ -463,7 +463,7 @@ public class GManager : MonoBehaviour {
 
 			// Lowering yMinLimit from 35 to 20 lets the camera go lower while a camera button is
 			// held; istouchonbuttonot restores 35.
-			camerascript.GetComponent<ob>().yMinLimit = 20f;
+			camerascript.GetComponent<OrbitCamera>().yMinLimit = 20f;
 
 
 		}
@@ -472,7 +472,7 @@ public class GManager : MonoBehaviour {
 
 		
 		istouch = false;
-		camerascript.GetComponent<ob>().yMinLimit = 35f;
+		camerascript.GetComponent<OrbitCamera>().yMinLimit = 35f;
 		
 
 	}
@@ -654,7 +654,7 @@ public class GManager : MonoBehaviour {
 
 
 	public  void camer_rotation (){
-		maincamera.GetComponent<ob> ().autoRotateOn = false;
+		maincamera.GetComponent<OrbitCamera> ().autoRotateOn = false;
 	}
 
 	
@@ -817,7 +817,7 @@ public class GManager : MonoBehaviour {
     public  void level_comp2()
     {   // auto rotatioon
 
-        camerascript.GetComponent<ob>().autoRotateOn = true;
+        camerascript.GetComponent<OrbitCamera>().autoRotateOn = true;
      
         Invoke("autoband", 0.2f);
 
@@ -858,7 +858,7 @@ public class GManager : MonoBehaviour {
 
         // Widening yMaxLimit to 55 allows a higher orbit angle for the auto-rotating level-end
         // camera.
-        camerascript.GetComponent<ob>().yMaxLimit = 55f;
+        camerascript.GetComponent<OrbitCamera>().yMaxLimit = 55f;
         Invoke("acb",5);
 	}
 
@@ -884,7 +884,7 @@ public class GManager : MonoBehaviour {
        
         // Auto-rotate is turned off at the same moment the complete panel is scheduled, which ends
         // the rotation that level_comp2 started.
-        camerascript.GetComponent<ob>().autoRotateOn = false;
+        camerascript.GetComponent<OrbitCamera>().autoRotateOn = false;
 
 	}
 

@@ -47,7 +47,7 @@ public class LevelTests
         Assert.True(car.transform.GetChild(5).gameObject.activeSelf);
         Assert.Equal(2, gm.control_down.value);
         Assert.Equal(new Vector3(1.5f, 1.5f, 1.5f), gm.steeringsize.transform.localScale);
-        Assert.Equal(35f, gm.camerascript.GetComponent<ob>().yMinLimit);
+        Assert.Equal(35f, gm.camerascript.GetComponent<OrbitCamera>().yMinLimit);
         Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
         Assert.Equal(0f, AudioListener.volume);
         Assert.Equal(new[] { "HideBanner_native", "HideBanner" }, AdsManager.Instance.asked);
@@ -190,7 +190,7 @@ public class LevelTests
     public void Camera_buttons_lower_the_floor_while_held_and_rotation_stops()
     {
         var gm = Load(2);
-        var orbit = gm.camerascript.GetComponent<ob>();
+        var orbit = gm.camerascript.GetComponent<OrbitCamera>();
         gm.istouchonbutton();
         Assert.True(gm.istouch);
         Assert.Equal(20f, orbit.yMinLimit);
@@ -264,7 +264,7 @@ public class LevelTests
     public void Level_complete_saves_progress_and_coins_then_plays_the_ending()
     {
         var gm = Load(2);
-        var orbit = gm.camerascript.GetComponent<ob>();
+        var orbit = gm.camerascript.GetComponent<OrbitCamera>();
         gm.level_comp();
         Assert.Equal(2, PlayerPrefs.GetInt("levels"));
         Assert.Equal(700, PlayerPrefs.GetInt("gamecoins"));

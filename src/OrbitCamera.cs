@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // The orbit camera: circles its target at a distance, its vertical angle kept between yMinLimit and yMaxLimit.
-public class ob : MonoBehaviour {
+public class OrbitCamera : MonoBehaviour {
 
     public Transform target;
     public float distance = 10f;
